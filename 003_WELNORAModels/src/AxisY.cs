@@ -1,0 +1,11 @@
+namespace WELNORA.Models
+{
+    /// <summary>
+    /// Two-value axis choice; Primary is 0 and the default value.
+    /// </summary>
+    public enum AxisY
+    {
+        Primary,
+        Secondary
+    }
+}

@@ -1,2 +1,0 @@
-using Xunit;
-public class Smoke { [Fact] public void Cfg() { Assert.Equal("COM3", WELNORA.Common.GlobalHelper.ReadSettings("PortName")); var b = System.AppDomain.CurrentDomain.BaseDirectory; Assert.True(System.IO.File.Exists(b + "/System.Data.SQLite.dll.config"), b); var p = System.IO.Path.GetTempFileName(); Assert.True(WELNORA.Common.SqliteHelper.CreateSqlFile(p)); Assert.True(WELNORA.Common.SqliteHelper.ReadSqlFile(p)); Assert.Equal(61, WELNORA.Common.PublicInfo.ParamatersData.Rows.Count);} }

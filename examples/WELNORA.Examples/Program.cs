@@ -14,7 +14,8 @@ namespace WELNORA.Examples
             {
                 case "common": CommonExample.Run(); break;
                 case "models": ModelsExample.Run(); break;
-                default: Console.WriteLine("用法: WELNORA.Examples.exe common|models"); break;
+                case "charts": ChartsExample.Run(); break;
+                default: Console.WriteLine("用法: WELNORA.Examples.exe common|models|charts"); break;
             }
         }
     }

@@ -144,8 +144,8 @@ namespace WELNORA.Controls
                 s.BorderWidth = 2;
                 s.YValueType = ChartValueType.Int32;
                 s.XValueType = ChartValueType.Int32;
-                s.YAxisType = Waves[i].AxisY;
-                s.XAxisType = Waves[i].AxisX;
+                s.YAxisType = (AxisType)Waves[i].AxisY;
+                s.XAxisType = (AxisType)Waves[i].AxisX;
                 MyChart.Series.Add(s);
             }
 
@@ -241,7 +241,7 @@ namespace WELNORA.Controls
         {
             if (e.HitTestResult.ChartElementType == ChartElementType.DataPoint)
             {
-                int i = e.HitTestResult.PointIndex - 1;
+                int i = e.HitTestResult.PointIndex;
                 DataPoint dp = e.HitTestResult.Series.Points[i];
                 e.Text = string.Format("{0:F3}", dp.YValues[0]);
             }

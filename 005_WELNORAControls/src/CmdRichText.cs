@@ -167,7 +167,7 @@ namespace WELNORA.Controls
             StartIndex = Text.LastIndexOf(">>");
             Handled = false;
 
-            if (SelectionStart > StartIndex + 2)
+            if (SelectionStart >= StartIndex + 2)
             {
 
             }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using WELNORA.Controls;
 using WELNORA.EtherCAT;
 using WELNORA.Models;
-using WELNORA.Dialogs;
 using WELNORA.Common;
 
 namespace WELNORA.EtherCATDemo
@@ -43,7 +42,7 @@ namespace WELNORA.EtherCATDemo
             }
         }
         private int bytesize;
-        bool IsExit = true;
+        bool IsExit = false;
 
         public void SetReadWritePDOSlave(EthCATDevice slave)
         {

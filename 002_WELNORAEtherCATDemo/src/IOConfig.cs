@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Linq;
 using WELNORA.Common;
-using WELNORA.Manager;
+using WELNORA.EtherCAT;
 using WELNORA.Models;
 using WELNORA.Controls;
 

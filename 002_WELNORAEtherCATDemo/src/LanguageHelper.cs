@@ -25,11 +25,11 @@ namespace WELNORA.EtherCATDemo
             // The selected language is used directly as a column name, so
             // Settings.Default.Language must name a column of LanguageTable, such as "textcn".
             LanguageText = Settings.Default.Language;
-            LanguageTable = SqliteHelper1.GetTableData(tablename);
+            LanguageTable = SqliteHelper.GetTableData(tablename);
             
             // A second copy of the table supplies the same columns for new rows. It is cleared so
             // only texts found in this pass are written back.
-            dataTable = SqliteHelper1.GetTableData(tablename);
+            dataTable = SqliteHelper.GetTableData(tablename);
             dataTable.Clear();
 
             // Form names are put into the filter without escaping, so a name containing a single
@@ -56,7 +56,7 @@ namespace WELNORA.EtherCATDemo
             // This writes back only the rows gathered in this pass, and only when collecting is
             // switched on.
             if(UpdateEnable)
-                SqliteHelper1.ReplaceTableData("LanguageTable", dataTable);
+                SqliteHelper.ReplaceTableData("LanguageTable", dataTable);
         }
 
         /// <summary>
@@ -195,8 +195,8 @@ namespace WELNORA.EtherCATDemo
             foreach (object subnode in TreeNodes)
             {
                 TreeNode node = subnode as TreeNode;
-                PDODictionaryEntry entry = node.Tag as PDODictionaryEntry;
-                // The first node without a PDODictionaryEntry tag ends the whole loop, not just
+                EtherCATParam entry = node.Tag as EtherCATParam;
+                // The first node without an EtherCATParam tag ends the whole loop, not just
                 // that node.
                 if (entry == null)
                     return;
@@ -212,7 +212,7 @@ namespace WELNORA.EtherCATDemo
                     // Child nodes are only visited when their parent has a translation row.
                     foreach (TreeNode node1 in node.Nodes)
                     {
-                        PDODictionaryEntry entry1 = node1.Tag as PDODictionaryEntry;
+                        EtherCATParam entry1 = node1.Tag as EtherCATParam;
                         if (entry1 == null)
                             return;
                         if (node1.Text == "")

@@ -22,5 +22,15 @@ namespace WELNORA.EtherCATDemo
         public int Succeed { get; set; }
         public int Failed { get; set; }
     }
+
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            PublicInfo.InitInfo();
+            Application.Run(new MainDialog());
+        }
+    }
     
 }

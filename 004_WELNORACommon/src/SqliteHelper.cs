@@ -10,6 +10,11 @@ namespace WELNORA.Common
     /// </summary>
     public class SqliteHelper
     {
+        /// <summary>
+        /// 程序数据库文件名，位于程序目录；GetTableData(tablename) 与 ReplaceTableData 读写它。
+        /// </summary>
+        public static string DataFile = "Language.db";
+
         #region 读取SQL数据
 
 
@@ -151,6 +156,42 @@ namespace WELNORA.Common
                 throw ex;
             }
             return dt;
+        }
+
+        /// <summary>
+        /// 读程序数据库文件中的表
+        /// </summary>
+        public static DataTable GetTableData(string tablename)
+        {
+            return GetTableData(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DataFile), tablename);
+        }
+
+        /// <summary>
+        /// 把各行按列名 insert or replace 写入程序数据库文件中的表，值作为参数。
+        /// </summary>
+        public static void ReplaceTableData(string tablename, DataTable data)
+        {
+            SQLiteConnection conn = new SQLiteConnection(string.Format("data source={0}", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DataFile)));
+            conn.Open();
+            List<string> names = new List<string>();
+            List<string> values = new List<string>();
+            foreach (DataColumn column in data.Columns)
+            {
+                names.Add(column.ColumnName);
+                values.Add("@p" + values.Count);
+            }
+            SQLiteCommand cmd = new SQLiteCommand(conn);
+            cmd.CommandText = string.Format("insert or replace into \"{0}\"({1}) values({2})", tablename.Replace("\"", "\"\""), string.Join(",", names), string.Join(",", values));
+            foreach (DataRow row in data.Rows)
+            {
+                cmd.Parameters.Clear();
+                for (int i = 0; i < values.Count; i++)
+                {
+                    cmd.Parameters.AddWithValue(values[i], row[i]);
+                }
+                cmd.ExecuteNonQuery();
+            }
+            conn.Close();
         }
 
 

@@ -14,8 +14,9 @@ namespace WELNORA.Examples
             {
                 case "common": CommonExample.Run(); break;
                 case "models": ModelsExample.Run(); break;
+                case "controls": ControlsExample.Run(); break;
                 case "charts": ChartsExample.Run(); break;
-                default: Console.WriteLine("用法: WELNORA.Examples.exe common|models|charts"); break;
+                default: Console.WriteLine("用法: WELNORA.Examples.exe common|models|controls|charts"); break;
             }
         }
     }

@@ -131,6 +131,17 @@ namespace WELNORA.Tests
             Assert.Equal(">>", r2.Text);
         }
 
+        // 光标移到提示符前会被拉回最后一个 ">>" 之后，已在该处时不再反复设置
+        [Fact]
+        public void CmdRichText_HoldsTheCaretAfterTheLastPrompt()
+        {
+            var r = new CmdRichText();
+            IntPtr handle = r.Handle;
+            r.NewLine("连接");
+            r.SelectionStart = 0;
+            Assert.Equal(r.Text.Length, r.SelectionStart);
+        }
+
         [Fact]
         public void CmdRichText2_Past100Lines_DropsOldestTen()
         {

@@ -6,6 +6,7 @@ namespace WELNORA.EtherCATDemo
 
         protected override void Dispose(bool disposing)
         {
+            IsExit = true;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -74,8 +74,9 @@ namespace WELNORA.EtherCATDemo
                     // shift count, so 33 gives 2.
                     value = (value & 0xff);
                     value = (1 << value);
-                    // The indicator group belongs to the UI thread, so updates are queued there.
-                    BeginInvoke(new Action(() =>
+                    // The indicator group belongs to the UI thread, so updates are queued there,
+                    // and only while its window exists.
+                    if (IsHandleCreated) BeginInvoke(new Action(() =>
                     {
                         stateGroup1.SetValue(value);
                     }));

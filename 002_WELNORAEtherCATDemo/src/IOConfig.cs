@@ -80,7 +80,7 @@ namespace WELNORA.EtherCATDemo
                     ctrl.Callback += ValueChangedEvent;
                 }
             }
-            // Background, so this endless loop does not keep the process alive on exit.
+            // Background, so this loop does not keep the process alive on exit; it ends at Dispose.
             var thread = new Thread(Worker) { IsBackground = true };
             thread.Start();
         }
@@ -119,7 +119,7 @@ namespace WELNORA.EtherCATDemo
         }
 
         void Worker() {
-        	while (true) {
+        	while (!IsDisposed) {
                 // This 500 ms sleep gives the twice-a-second refresh.
                 Thread.Sleep(500);
                 if (slave != null) {
@@ -134,9 +134,9 @@ namespace WELNORA.EtherCATDemo
                             int valuesY = Common.CalculateValue(input2, bytesize);
                             
                             // The worker thread must not touch controls, so updates are marshalled
-                            // to the UI thread. Every X or Y control gets the whole word, and each
-                            // has its own Bit set in InitializeComponent.
-                            this.BeginInvoke(new Action(() => {
+                            // to the UI thread while its window exists. Every X or Y control gets
+                            // the whole word, and each has its own Bit set in InitializeComponent.
+                            if (IsHandleCreated) this.BeginInvoke(new Action(() => {
 									stateControlx0.Value = valuesX.ToString();
 									stateControlx1.Value = valuesX.ToString();
 									stateControlx2.Value = valuesX.ToString();

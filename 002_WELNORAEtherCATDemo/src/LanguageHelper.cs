@@ -25,6 +25,7 @@ namespace WELNORA.EtherCATDemo
             // The selected language is used directly as a column name, so
             // Settings.Default.Language must name a column of LanguageTable, such as "textcn".
             LanguageText = Settings.Default.Language;
+            formname = form.Name;
             LanguageTable = SqliteHelper.GetTableData(tablename);
             
             // A second copy of the table supplies the same columns for new rows. It is cleared so
@@ -62,7 +63,7 @@ namespace WELNORA.EtherCATDemo
         /// <summary>
         /// This queues a row for a key that LanguageTable lacks, with the current text as textcn
         /// and an empty texten. It does nothing when collecting is off or the text is empty. The
-        /// form column takes formname, which nothing in this class ever assigns.
+        /// form column takes formname, the name of the form being walked.
         /// </summary>
         static void UpdateDataTable(string name, string text, Type type)
         {
@@ -106,14 +107,10 @@ namespace WELNORA.EtherCATDemo
                         UpdateDataTable(FindName, sub1.Text, sub1.GetType());
                         string FindText = string.Format("name='{0}'", FindName);//构建查询语句
                         DataRow dataRow = LanguageTable.Select(FindText).FirstOrDefault();
-                        if (dataRow==null || dataRow[LanguageText].ToString()=="")
-                        {
-                            // A missing or empty translation keeps the current text. The continue
-                            // also skips the container recursion below, so the children of an
-                            // untranslated control are never visited.
-                            continue;
-                        }
-                        sub1.Text = dataRow[LanguageText].ToString();
+                        // A missing or empty translation keeps the current text; the container
+                        // recursion below still visits the children.
+                        if (dataRow!=null && dataRow[LanguageText].ToString()!="")
+                            sub1.Text = dataRow[LanguageText].ToString();
                     }
 
                     // Only exact types are matched, so subclasses fall through unless they are
@@ -196,10 +193,9 @@ namespace WELNORA.EtherCATDemo
             {
                 TreeNode node = subnode as TreeNode;
                 EtherCATParam entry = node.Tag as EtherCATParam;
-                // The first node without an EtherCATParam tag ends the whole loop, not just
-                // that node.
+                // A node without an EtherCATParam tag is skipped.
                 if (entry == null)
-                    return;
+                    continue;
                 if (node.Text == "")
                     continue;
                 string FindName = name + ".(0x" + entry.Index.ToString("X4") + ") ";
@@ -208,20 +204,20 @@ namespace WELNORA.EtherCATDemo
                 DataRow row = LanguageTable.Select(FindText).FirstOrDefault();
                 if (row != null)
                 {
-                    node.Text = row[LanguageText].ToString();
+                    if (row[LanguageText].ToString() != "") node.Text = row[LanguageText].ToString();
                     // Child nodes are only visited when their parent has a translation row.
                     foreach (TreeNode node1 in node.Nodes)
                     {
                         EtherCATParam entry1 = node1.Tag as EtherCATParam;
                         if (entry1 == null)
-                            return;
+                            continue;
                         if (node1.Text == "")
                             continue;
                         string FindName1 = FindName + ".(0x" + entry1.Index.ToString("X4") + ") ";
                         UpdateDataTable(FindName1, node1.Text, node1.GetType());
                         string FindText1 = string.Format("name='{0}'", FindName1);//构建查询语句
                         DataRow row1 = LanguageTable.Select(FindText1).FirstOrDefault();
-                        if (row1 != null)
+                        if (row1 != null && row1[LanguageText].ToString() != "")
                         {
                             node1.Text = row1[LanguageText].ToString();
                         }
@@ -290,9 +286,8 @@ namespace WELNORA.EtherCATDemo
 
         static void GetSetSubMenuStripItem(MenuStrip menuItem, string name)
         {
-            // The foreach cast throws if a top-level item is not a ToolStripMenuItem, unlike the
-            // nested levels, which skip such items.
-            foreach (ToolStripMenuItem item in menuItem.Items)
+            // Items that are not a ToolStripMenuItem, such as separators, are skipped at every level.
+            foreach (ToolStripMenuItem item in menuItem.Items.OfType<ToolStripMenuItem>())
             {
                 if (item.Text == "")
                 { continue; }
@@ -303,7 +298,7 @@ namespace WELNORA.EtherCATDemo
                 DataRow datarow = LanguageTable.Select(FindText).FirstOrDefault();
                 if (datarow != null)
                 {
-                    item.Text = datarow[LanguageText].ToString();
+                    if (datarow[LanguageText].ToString() != "") item.Text = datarow[LanguageText].ToString();
 
                     // Only three menu levels are reached, and deeper levels are visited only when
                     // the level above has a row.
@@ -319,7 +314,7 @@ namespace WELNORA.EtherCATDemo
                         DataRow datarow1 = LanguageTable.Select(FindText1).FirstOrDefault();
                         if (datarow1 != null)
                         {
-                            item1.Text = datarow1[LanguageText].ToString();
+                            if (datarow1[LanguageText].ToString() != "") item1.Text = datarow1[LanguageText].ToString();
 
                             foreach (object subitem2 in item1.DropDownItems)
                             {
@@ -331,7 +326,7 @@ namespace WELNORA.EtherCATDemo
                                 UpdateDataTable(FindName2, item2.Text, item2.GetType());
                                 string FindText2 = string.Format("name='{0}'", FindName2);//构建查询语句
                                 DataRow datarow2 = LanguageTable.Select(FindText2).FirstOrDefault();
-                                if (datarow2 != null)
+                                if (datarow2 != null && datarow2[LanguageText].ToString() != "")
                                 {
                                     item2.Text = datarow2[LanguageText].ToString();
                                 }
@@ -354,7 +349,7 @@ namespace WELNORA.EtherCATDemo
                 UpdateDataTable(FindName, item.Text, item.GetType());
                 string FindText = string.Format("name='{0}'", FindName);//构建查询语句
                 DataRow datarow = LanguageTable.Select(FindText).FirstOrDefault();
-                if (datarow != null)
+                if (datarow != null && datarow[LanguageText].ToString() != "")
                 {
                     item.Text = datarow[LanguageText].ToString();
                 }
@@ -373,11 +368,11 @@ namespace WELNORA.EtherCATDemo
                 if (item.Name == "")
                     continue;
                 string FindName = name+"."+ item.Name;
-                // The column Name, not the HeaderText, is queued as the source text.
-                UpdateDataTable(FindName, item.Name, item.GetType());
+                // The visible HeaderText is queued as the source text.
+                UpdateDataTable(FindName, item.HeaderText, item.GetType());
                 string FindText = string.Format("name='{0}'", FindName);//构建查询语句
                 DataRow datarow = LanguageTable.Select(FindText).FirstOrDefault();
-                if (datarow!=null)
+                if (datarow!=null && datarow[LanguageText].ToString()!="")
                 {
                     item.HeaderText = datarow[LanguageText].ToString();
                 }
@@ -397,7 +392,7 @@ namespace WELNORA.EtherCATDemo
                 {
                     // This assumes the grid has "ParamName" and "Option" columns. Without them,
                     // the indexer throws and the outer catch ends the walk.
-                    item.Cells["ParamName"].Value = datarow[LanguageText].ToString();
+                    if (datarow[LanguageText].ToString() != "") item.Cells["ParamName"].Value = datarow[LanguageText].ToString();
 
                     if (item.Cells["Option"].Value != null && item.Cells["Option"].Value.ToString() != "")
                     {
@@ -405,7 +400,7 @@ namespace WELNORA.EtherCATDemo
                         UpdateDataTable(FindName1, item.Cells["Option"].Value.ToString(), item.GetType());
                         string FindText1 = string.Format("name='{0}'", FindName1);//构建查询语句
                         DataRow datarow1 = LanguageTable.Select(FindText1).FirstOrDefault();
-                        if (datarow1 != null)
+                        if (datarow1 != null && datarow1[LanguageText].ToString() != "")
                         {
                             item.Cells["Option"].Value = datarow1[LanguageText].ToString();
                         }
@@ -424,10 +419,10 @@ namespace WELNORA.EtherCATDemo
                 if (item.Name == "")
                     continue;
                 string FindName = name + "." +item.Name;
-                UpdateDataTable(FindName, item.Name, item.GetType());
+                UpdateDataTable(FindName, item.HeaderText, item.GetType());
                 string FindText = string.Format("name='{0}'", FindName);//构建查询语句
                 DataRow datarow = LanguageTable.Select(FindText).FirstOrDefault();
-                if (datarow != null)
+                if (datarow != null && datarow[LanguageText].ToString() != "")
                 {
                     item.HeaderText = datarow[LanguageText].ToString();
                 }
@@ -441,7 +436,7 @@ namespace WELNORA.EtherCATDemo
                 UpdateDataTable(FindName, item.Cells[0].Value.ToString(), item.GetType());
                 string FindText = string.Format("name='{0}'", FindName);//构建查询语句
                 DataRow datarow = LanguageTable.Select(FindText).FirstOrDefault();
-                if (datarow != null)
+                if (datarow != null && datarow[LanguageText].ToString() != "")
                 {
                     // This writes the translation back into the first cell, the same cell that was
                     // used as the source text.

@@ -130,6 +130,9 @@ namespace WELNORA.Tests
                 Assert.True(Pump(() => lamp("y1") == 1));
                 Assert.Equal(new[] { 1, 0, 1, 0, 0, 0, 0, 0 }, Enumerable.Range(0, 8).Select(i => lamp("x" + i)));
                 Assert.Equal(0, lamp("y0"));
+                // 释放后 Worker 停下，不再 BeginInvoke 到它
+                io.Dispose();
+                Pump(() => false, 700);
             }
             finally
             {
@@ -137,25 +140,22 @@ namespace WELNORA.Tests
             }
         }
 
-        // 只看低字节：0x0107 亮第 8 灯
+        // 只看低字节：0x0107 亮第 8 灯；窗口建好前和释放后 Worker 都不 BeginInvoke 到它
         [Theory]
         [InlineData("3", 3)]
         [InlineData("0x0107", 7)]
         public void DriveStateLightsTheLampOfTheState(string state, int lit)
         {
             var driveState = new DriveState { StateInfos = Enumerable.Range(0, 8).Select(i => new StateInfo { Name = "状态" + (i + 1), Bit = i }).ToArray() };
-            IntPtr handle = driveState.Handle;
             var lamps = Find<StateGroup>(driveState, "stateGroup1").Objects.Values.Cast<StateControl>();
             driveState.SetReadWritePDOSlave(Drive("0x0001=" + state));
-            try
-            {
-                Assert.True(Pump(() => lamps.ElementAt(lit).State == 1));
-                Assert.Equal(1, lamps.Sum(l => l.State));
-            }
-            finally
-            {
-                driveState.SetReadWritePDOSlave(null);
-            }
+            Pump(() => false, 700);
+            IntPtr handle = driveState.Handle;
+
+            Assert.True(Pump(() => lamps.ElementAt(lit).State == 1));
+            Assert.Equal(1, lamps.Sum(l => l.State));
+            driveState.Dispose();
+            Pump(() => false, 700);
         }
 
         [Fact]
@@ -204,9 +204,9 @@ namespace WELNORA.Tests
             Assert.Equal(new[] { "原标题", "原文" }, new[] { other.Text, other.Controls[0].Text });
         }
 
-        // 译文为空：保留原文，也不进其子控件
+        // 译文为空：保留原文，仍翻译其子控件
         [Fact]
-        public void EmptyTranslationKeepsTheTextAndSkipsTheChildren()
+        public void EmptyTranslationKeepsTheTextAndStillTranslatesTheChildren()
         {
             var form = new MainDialog();
             LanguageDb("MainDialog", "主窗口", "MainDialog.tabControl1.tabPage2", "",
@@ -215,7 +215,7 @@ namespace WELNORA.Tests
             LanguageHelper.ForeachAllControls(form);
 
             Assert.Equal("IO配置", Find<TabPage>(form, "tabPage2").Text);
-            Assert.Equal(" 状态", Find<Label>(form, "label1").Text);
+            Assert.Equal("状态值", Find<Label>(form, "label1").Text);
         }
 
         [Theory]

@@ -25,11 +25,11 @@ namespace WELNORA.Common
         /// </summary>
         public static bool ReadSqlFile(string str)
         {
+            SQLiteConnection conn = null;
             try
             {
-                // Nothing disposes the connection, so on an exception it stays open until
-                // collected.
-                SQLiteConnection conn = new SQLiteConnection(string.Format("data source={0}", str));
+                // The finally below closes the connection, on an exception too.
+                conn = new SQLiteConnection(string.Format("data source={0}", str));
                 conn.Open();
                 SQLiteCommand cmd = new SQLiteCommand(conn);
                 cmd.CommandText = "select * from Paramaters";
@@ -62,6 +62,10 @@ namespace WELNORA.Common
             {
                 return false;
             }
+            finally
+            {
+                if (conn != null) conn.Close();
+            }
         }
 
         /// <summary>
@@ -71,15 +75,18 @@ namespace WELNORA.Common
         /// <returns></returns>
         public static bool UpdataSqlFile(string str)
         {
+            SQLiteConnection conn = null;
             try
             {
                 // Unlike the read methods, failures here surface as an exception that keeps only
                 // the message.
-                SQLiteConnection conn = new SQLiteConnection(string.Format("data source={0}", str));
+                conn = new SQLiteConnection(string.Format("data source={0}", str));
                 conn.Open();
                 SQLiteCommand cmd = new SQLiteCommand(conn);
-                cmd.CommandText = "updata table Paramaters";
+                cmd.CommandText = "select * from Paramaters";
                 SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
+                // The update command is built from the select, keyed on the primary key Id.
+                new SQLiteCommandBuilder(adapter);
 
                 // DataAdapter.Update applies only rows whose RowState has changed since the table
                 // was filled or last accepted.
@@ -91,6 +98,10 @@ namespace WELNORA.Common
             {
                 throw new Exception(ex.Message);
             }
+            finally
+            {
+                if (conn != null) conn.Close();
+            }
         }
 
         /// <summary>
@@ -101,9 +112,10 @@ namespace WELNORA.Common
         public static List<string> GetTablesName(string filename)
         {
             List<string> list = new List<string>();
+            SQLiteConnection conn = null;
             try
             {
-                SQLiteConnection conn = new SQLiteConnection(string.Format("data source={0}", filename));
+                conn = new SQLiteConnection(string.Format("data source={0}", filename));
                 conn.Open();
 
                 SQLiteCommand cmd = new SQLiteCommand(conn);
@@ -123,6 +135,10 @@ namespace WELNORA.Common
             {
                 throw ex ;
             }
+            finally
+            {
+                if (conn != null) conn.Close();
+            }
             return list;
         }
 
@@ -134,10 +150,11 @@ namespace WELNORA.Common
         public static DataTable GetTableData(string filename, string tablename)
         {
             DataTable dt = new DataTable();
+            SQLiteConnection conn = null;
             try
             {
                 List<string> list = new List<string>();
-                SQLiteConnection conn = new SQLiteConnection(string.Format("data source={0}", filename));
+                conn = new SQLiteConnection(string.Format("data source={0}", filename));
                 conn.Open();
 
                 SQLiteCommand cmd = new SQLiteCommand(conn);
@@ -155,6 +172,10 @@ namespace WELNORA.Common
             {
                 throw ex;
             }
+            finally
+            {
+                if (conn != null) conn.Close();
+            }
             return dt;
         }
 
@@ -171,27 +192,28 @@ namespace WELNORA.Common
         /// </summary>
         public static void ReplaceTableData(string tablename, DataTable data)
         {
-            SQLiteConnection conn = new SQLiteConnection(string.Format("data source={0}", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DataFile)));
-            conn.Open();
-            List<string> names = new List<string>();
-            List<string> values = new List<string>();
-            foreach (DataColumn column in data.Columns)
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format("data source={0}", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DataFile))))
             {
-                names.Add(column.ColumnName);
-                values.Add("@p" + values.Count);
-            }
-            SQLiteCommand cmd = new SQLiteCommand(conn);
-            cmd.CommandText = string.Format("insert or replace into \"{0}\"({1}) values({2})", tablename.Replace("\"", "\"\""), string.Join(",", names), string.Join(",", values));
-            foreach (DataRow row in data.Rows)
-            {
-                cmd.Parameters.Clear();
-                for (int i = 0; i < values.Count; i++)
+                conn.Open();
+                List<string> names = new List<string>();
+                List<string> values = new List<string>();
+                foreach (DataColumn column in data.Columns)
                 {
-                    cmd.Parameters.AddWithValue(values[i], row[i]);
+                    names.Add(column.ColumnName);
+                    values.Add("@p" + values.Count);
                 }
-                cmd.ExecuteNonQuery();
+                SQLiteCommand cmd = new SQLiteCommand(conn);
+                cmd.CommandText = string.Format("insert or replace into \"{0}\"({1}) values({2})", tablename.Replace("\"", "\"\""), string.Join(",", names), string.Join(",", values));
+                foreach (DataRow row in data.Rows)
+                {
+                    cmd.Parameters.Clear();
+                    for (int i = 0; i < values.Count; i++)
+                    {
+                        cmd.Parameters.AddWithValue(values[i], row[i]);
+                    }
+                    cmd.ExecuteNonQuery();
+                }
             }
-            conn.Close();
         }
 
 

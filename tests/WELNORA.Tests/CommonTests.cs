@@ -32,6 +32,19 @@ namespace WELNORA.Tests
         }
 
         [Fact]
+        public void ParameterFile_EditedRowIsSavedBack()
+        {
+            string file = Path.GetTempFileName();
+            SqliteHelper.CreateSqlFile(file);
+            SqliteHelper.ReadSqlFile(file);
+            PublicInfo.ParamatersData.Rows[0]["SetValue"] = 5;
+
+            Assert.True(SqliteHelper.UpdataSqlFile(file));
+            SqliteHelper.ReadSqlFile(file);
+            Assert.Equal(5, Convert.ToInt32(PublicInfo.ParamatersData.Rows[0]["SetValue"]));
+        }
+
+        [Fact]
         public void ParameterFile_ErrorPaths()
         {
             string notDb = Path.GetTempFileName();

@@ -147,10 +147,11 @@ namespace WELNORA.Controls
         }
 
         /// <summary>
-        /// Reruns the caret clamp after every text change; the base handler is not called here.
+        /// Raises TextChanged, then reruns the caret clamp after every text change.
         /// </summary>
         protected override void OnTextChanged(EventArgs e)
         {
+            base.OnTextChanged(e);
             OnSelectionChanged(e);
         }
 
@@ -160,6 +161,7 @@ namespace WELNORA.Controls
         /// </summary>
         protected override void OnSelectionChanged(EventArgs e)
         {
+            base.OnSelectionChanged(e);
             if (Lines.Length == 0) return;
 
             int lines = this.Lines.Length;

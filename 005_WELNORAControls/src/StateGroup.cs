@@ -17,6 +17,7 @@ namespace WELNORA.Controls
         public override void InitGroup(int count)
         {
             Count = count;
+            foreach (Control control in Objects.Values) control.Dispose();
             FlowLayout.Controls.Clear();
             // Both collections are cleared first so the "state_i" keys added below never collide
             // with keys left by an earlier call.

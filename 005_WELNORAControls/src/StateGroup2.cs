@@ -22,6 +22,7 @@ namespace WELNORA.Controls
             // The indicator count follows the list, so an empty list leaves the group with no
             // indicators.
             Count = list.Count;
+            foreach (Control control in Objects.Values) control.Dispose();
             FlowLayout.Controls.Clear();
             Objects.Clear();
             for (int i = 0; i < Count; i++)

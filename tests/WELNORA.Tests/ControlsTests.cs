@@ -143,6 +143,21 @@ namespace WELNORA.Tests
         }
 
         [Fact]
+        public void CmdRichText_RaisesTextChangedAndSelectionChanged()
+        {
+            var r = new CmdRichText();
+            IntPtr handle = r.Handle;
+            int text = 0, selection = 0;
+            r.TextChanged += (s, e) => text++;
+            r.SelectionChanged += (s, e) => selection++;
+            r.NewLine("连接");
+            Assert.True(text > 0);
+            selection = 0;
+            r.SelectionStart = 0;
+            Assert.True(selection > 0);
+        }
+
+        [Fact]
         public void CmdRichText2_Past100Lines_DropsOldestTen()
         {
             var r = new CmdRichText2();

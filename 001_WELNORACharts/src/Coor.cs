@@ -60,6 +60,7 @@ namespace WELNORA.Charts
             // The crosshair is drawn after the text, so it lies on top of the readouts.
             g.DrawLine(p, new Point(MouseX, (int)Chart.Work.Y), new Point(MouseX, (int)Chart.Work.Bottom));
             g.DrawLine(p, new Point((int)Chart.Work.X, MouseY), new Point((int)Chart.Work.Right, MouseY));
+            p.Dispose();
         }
 
         /// <summary>
@@ -80,7 +81,8 @@ namespace WELNORA.Charts
                 Color c = Chart.Waves[i].Color;
                 // Each value is drawn in its wave's colour, in a row above the work area, with a
                 // 3-pixel gap between values.
-                g.DrawString(Chart.CoorYs[i], Font, new SolidBrush(c), new PointF(x, Chart.Work.Y - si.Height));
+                using (SolidBrush brush = new SolidBrush(c))
+                    g.DrawString(Chart.CoorYs[i], Font, brush, new PointF(x, Chart.Work.Y - si.Height));
                 x += g.MeasureString(Chart.CoorYs[i], Font).Width + 3;
             }
         }
@@ -94,7 +96,7 @@ namespace WELNORA.Charts
             // Only the first entry is shown because AxisX writes the same sample index into every
             // CoorXs slot.
             SizeF s = g.MeasureString(Chart.CoorXs[0], Font);
-            g.DrawString(Chart.CoorXs[0], Font, new SolidBrush(Color.White), new PointF(MouseX - s.Width, MouseY - s.Height));
+            g.DrawString(Chart.CoorXs[0], Font, Brushes.White, new PointF(MouseX - s.Width, MouseY - s.Height));
         }
 
         /// <summary>

@@ -13,7 +13,8 @@ namespace WELNORA.Charts
 
         public override void Draw(Graphics g)
         {
-            g.DrawLine(new Pen(Color), Location.X, Location.Y, Location.X + 5, Location.Y);
+            using (Pen pen = new Pen(Color))
+                g.DrawLine(pen, Location.X, Location.Y, Location.X + 5, Location.Y);
             base.Draw(g);
         }
     }

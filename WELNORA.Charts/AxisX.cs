@@ -116,7 +116,7 @@ namespace WELNORA.Charts
         {
             // All tick items, the line and the readouts are rebuilt together under one lock, so a
             // redraw never sees a half-filled item set.
-            lock (c)
+            lock (itemsLock)
             {
                 //清除X轴的所有数据项
                 Items.Clear();

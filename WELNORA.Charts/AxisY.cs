@@ -139,10 +139,10 @@ namespace WELNORA.Charts
         /// <summary>
         /// Instance lock used only by OnSizeChanged, so rebuilds of one axis do not interleave.
         /// </summary>
-        private object _obj = new object();
+        private object sizeLock = new object();
         public override void OnSizeChanged(object sender, EventArgs e)
         {
-            lock (_obj)
+            lock (sizeLock)
             {
                 Items.Clear();
 

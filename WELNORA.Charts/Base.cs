@@ -12,7 +12,7 @@ namespace WELNORA.Charts
         /// <summary>
         /// 数据项锁，重建与绘制数据项时持有
         /// </summary>
-        protected object c = new object();
+        protected object itemsLock = new object();
 
         private Chart chart;
         /// <summary>
@@ -83,7 +83,7 @@ namespace WELNORA.Charts
 
         public virtual void Draw(Graphics g)
         {
-            lock (c)
+            lock (itemsLock)
             {
                 foreach (IDraw idraw in Items.Values)
                 {

@@ -25,13 +25,13 @@ namespace WELNORA.Controls
             {
                 // Keeps only this field's bits in place: with Start 4 and Length 4, setting 0x1234
                 // stores 0x30 and Show reads 3.
-                this.Show = value >> this.Start & this.And;
+                this.Show = value >> this.Start & this.Mask;
             }
         }
         /// <summary>
         /// Length low ones; Length 3 gives 7.
         /// </summary>
-        private int And
+        private int Mask
         {
             get
             {
@@ -43,8 +43,8 @@ namespace WELNORA.Controls
                 return r;
             }
         }
-        private int c;
-        public int Start { get { return this.c; } set { this.c = value; } }
+        private int start;
+        public int Start { get { return this.start; } set { this.start = value; } }
         public int Length
         {
             get

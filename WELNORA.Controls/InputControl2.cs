@@ -12,7 +12,7 @@ namespace WELNORA.Controls
     {
         private readonly ComboBox funcList = new ComboBox { Name = "funcList", Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly CheckBox enable = new CheckBox { Name = "enable", Text = "使能", Dock = DockStyle.Right, AutoSize = true, Visible = false };
-        private bool visibl1;
+        private bool enableVisible;
 
         public InputControl2()
         {
@@ -84,10 +84,10 @@ namespace WELNORA.Controls
         /// <summary>
         /// 是否显示使能框
         /// </summary>
-        public bool Visibl1
+        public bool EnableVisible
         {
-            get { return visibl1; }
-            set { visibl1 = enable.Visible = value; }
+            get { return enableVisible; }
+            set { enableVisible = enable.Visible = value; }
         }
 
         private static int Code(object item)

@@ -182,17 +182,17 @@ namespace WELNORA.EtherCATDemo
                 values = Common.CalculateValue(value, bytesize);
                 int bit = Convert.ToInt32(args.Bit);
                 int val = Convert.ToInt32(args.Message);
-                int lian = 0;
+                int mask = 0;
                 for (int i = 0; i < 16; i++) {
                     if (i != bit) {
-                        lian = lian + (1 << i);
+                        mask = mask + (1 << i);
                     }
                 }
-                // lian has all 16 bits set except the target bit. For example, bit 3 gives 0xFFF7,
+                // mask has all 16 bits set except the target bit. For example, bit 3 gives 0xFFF7,
                 // and a stored 0x00A5 with Message 1 becomes 0x00A5 & 0xFFF7 plus 8, which is
                 // 0x00AD. With Message 0 or 1, only the chosen bit changes, and the cast keeps the
                 // result to 16 bits.
-                values = (UInt16)((values & lian) + (val << bit));
+                values = (UInt16)((values & mask) + (val << bit));
                 // BitConverter.GetBytes on an int yields 4 bytes, so 4 is the length written.
                 value = BitConverter.GetBytes(values);
                 slave.WritePDO(addr, 0, value.Length, value, true);
@@ -434,7 +434,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControly5.Size = new System.Drawing.Size(444, 16);
             this.inputControly5.TabIndex = 21;
             this.inputControly5.Title = "输出端子Y5功能选择";
-            this.inputControly5.Visibl1 = true;
+            this.inputControly5.EnableVisible = true;
             // 
             // inputControly4
             // 
@@ -451,7 +451,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControly4.Size = new System.Drawing.Size(444, 16);
             this.inputControly4.TabIndex = 20;
             this.inputControly4.Title = "输出端子Y4功能选择";
-            this.inputControly4.Visibl1 = true;
+            this.inputControly4.EnableVisible = true;
             // 
             // inputControly3
             // 
@@ -468,7 +468,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControly3.Size = new System.Drawing.Size(444, 16);
             this.inputControly3.TabIndex = 19;
             this.inputControly3.Title = "输出端子Y3功能选择";
-            this.inputControly3.Visibl1 = true;
+            this.inputControly3.EnableVisible = true;
             // 
             // inputControly2
             // 
@@ -485,7 +485,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControly2.Size = new System.Drawing.Size(444, 16);
             this.inputControly2.TabIndex = 18;
             this.inputControly2.Title = "输出端子Y2功能选择";
-            this.inputControly2.Visibl1 = true;
+            this.inputControly2.EnableVisible = true;
             // 
             // inputControlx6
             // 
@@ -502,7 +502,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControlx6.Size = new System.Drawing.Size(444, 16);
             this.inputControlx6.TabIndex = 17;
             this.inputControlx6.Title = "输入端子X6功能选择";
-            this.inputControlx6.Visibl1 = true;
+            this.inputControlx6.EnableVisible = true;
             // 
             // inputControlx5
             // 
@@ -519,7 +519,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControlx5.Size = new System.Drawing.Size(444, 16);
             this.inputControlx5.TabIndex = 16;
             this.inputControlx5.Title = "输入端子X5功能选择";
-            this.inputControlx5.Visibl1 = true;
+            this.inputControlx5.EnableVisible = true;
             // 
             // inputControlx4
             // 
@@ -536,7 +536,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControlx4.Size = new System.Drawing.Size(444, 16);
             this.inputControlx4.TabIndex = 15;
             this.inputControlx4.Title = "输入端子X4功能选择";
-            this.inputControlx4.Visibl1 = true;
+            this.inputControlx4.EnableVisible = true;
             // 
             // inputControlx0
             // 
@@ -553,7 +553,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControlx0.Size = new System.Drawing.Size(444, 16);
             this.inputControlx0.TabIndex = 0;
             this.inputControlx0.Title = "输入端子X0功能选择";
-            this.inputControlx0.Visibl1 = true;
+            this.inputControlx0.EnableVisible = true;
             // 
             // inputControly0
             // 
@@ -570,7 +570,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControly0.Size = new System.Drawing.Size(444, 16);
             this.inputControly0.TabIndex = 6;
             this.inputControly0.Title = "输出端子Y0功能选择";
-            this.inputControly0.Visibl1 = true;
+            this.inputControly0.EnableVisible = true;
             // 
             // inputControlx1
             // 
@@ -587,7 +587,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControlx1.Size = new System.Drawing.Size(444, 16);
             this.inputControlx1.TabIndex = 1;
             this.inputControlx1.Title = "输入端子X1功能选择";
-            this.inputControlx1.Visibl1 = true;
+            this.inputControlx1.EnableVisible = true;
             // 
             // inputControlx2
             // 
@@ -604,7 +604,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControlx2.Size = new System.Drawing.Size(444, 16);
             this.inputControlx2.TabIndex = 2;
             this.inputControlx2.Title = "输入端子X2功能选择";
-            this.inputControlx2.Visibl1 = true;
+            this.inputControlx2.EnableVisible = true;
             // 
             // inputControlx3
             // 
@@ -621,7 +621,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControlx3.Size = new System.Drawing.Size(444, 16);
             this.inputControlx3.TabIndex = 4;
             this.inputControlx3.Title = "输入端子X3功能选择";
-            this.inputControlx3.Visibl1 = true;
+            this.inputControlx3.EnableVisible = true;
             // 
             // inputControlx7
             // 
@@ -638,7 +638,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControlx7.Size = new System.Drawing.Size(444, 16);
             this.inputControlx7.TabIndex = 3;
             this.inputControlx7.Title = "输入端子X7功能选择";
-            this.inputControlx7.Visibl1 = true;
+            this.inputControlx7.EnableVisible = true;
             this.inputControlx7.Load += new System.EventHandler(this.inputControlx7_Load);
             // 
             // inputControly1
@@ -656,7 +656,7 @@ namespace WELNORA.EtherCATDemo
             this.inputControly1.Size = new System.Drawing.Size(444, 16);
             this.inputControly1.TabIndex = 5;
             this.inputControly1.Title = "输出端子Y1功能选择";
-            this.inputControly1.Visibl1 = true;
+            this.inputControly1.EnableVisible = true;
             // 
             // stateControlx0
             // 

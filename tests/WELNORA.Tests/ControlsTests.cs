@@ -186,7 +186,7 @@ namespace WELNORA.Tests
         [Fact]
         public void InputControl2_SetFunTypeByCode_CallbackOnlyForUserChanges()
         {
-            var row = new InputControl_Split { FuncAddr = "0x2325", EnableAddr = "0x2301", EnableBit = 5, Items = OutputItems, Visibl1 = true };
+            var row = new InputControl_Split { FuncAddr = "0x2325", EnableAddr = "0x2301", EnableBit = 5, Items = OutputItems, EnableVisible = true };
             var got = new List<string>();
             row.Callback += (s, e) => { var a = (InputEventArgs)e; got.Add(a.Message + "|" + a.Address + "|" + a.Type + "|" + a.Bit); };
 

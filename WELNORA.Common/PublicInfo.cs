@@ -122,10 +122,8 @@ namespace WELNORA.Common
                 // is absent, the default passed here is used.
                 string path = AppDomain.CurrentDomain.BaseDirectory + "Setup.ini";
                 IniFileHelper iniFile = new IniFileHelper(path);
-                string c = iniFile.ReadString("Version", "Alpha", "true");
-                Alpha = Convert.ToBoolean(c);
-                string d = iniFile.ReadString("Version", "NoLogo", "true");
-                NoLogo = Convert.ToBoolean(d);
+                Alpha = Convert.ToBoolean(iniFile.ReadString("Version", "Alpha", "true"));
+                NoLogo = Convert.ToBoolean(iniFile.ReadString("Version", "NoLogo", "true"));
 
                 // The fallback "V2.0.0" carries a leading V, while the field's own initial value
                 // does not.

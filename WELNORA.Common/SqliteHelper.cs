@@ -153,7 +153,6 @@ namespace WELNORA.Common
             SQLiteConnection conn = null;
             try
             {
-                List<string> list = new List<string>();
                 conn = new SQLiteConnection(string.Format("data source={0}", filename));
                 conn.Open();
 

@@ -150,7 +150,7 @@ namespace WELNORA.Controls
             }
 
             MyChart.Titles[0].Text = title;
-            MyChart.ChartAreas[0].AxisX.LabelStyle.Format = xFormat; ;
+            MyChart.ChartAreas[0].AxisX.LabelStyle.Format = xFormat;
             // The first wave sets the left axis label format, the second the right; with fewer
             // waves the rest are left unchanged.
             if (Waves.Count == 0) return;

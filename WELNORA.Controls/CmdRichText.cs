@@ -164,8 +164,6 @@ namespace WELNORA.Controls
             base.OnSelectionChanged(e);
             if (Lines.Length == 0) return;
 
-            int lines = this.Lines.Length;
-            
             StartIndex = Text.LastIndexOf(">>");
             Handled = false;
 

@@ -32,7 +32,7 @@ namespace WELNORA.Controls
                 // Height is one pixel under the group's minimum, which gives 29 for the 30 set
                 // above.
                 stateControl.Size = new System.Drawing.Size(84, MinimumHeight - 1);
-                stateControl.Layout = 0;
+                stateControl.Layout = LayoutType.Horizontal;
                 this.FlowLayout.Controls.Add(stateControl);
                 Objects.Add(stateControl.Name, stateControl);
             }

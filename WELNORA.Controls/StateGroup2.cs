@@ -35,7 +35,7 @@ namespace WELNORA.Controls
                 // build.
                 stateControl.Negate = list[i].Negate;
                 stateControl.Size = new System.Drawing.Size(84, MinimumHeight - 1);
-                stateControl.Layout = 0;
+                stateControl.Layout = LayoutType.Horizontal;
                 this.FlowLayout.Controls.Add(stateControl);
                 Objects.Add(stateControl.Name, stateControl);
             }

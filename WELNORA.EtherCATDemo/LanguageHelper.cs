@@ -137,11 +137,11 @@ namespace WELNORA.EtherCATDemo
                     }
                     else if (sub1.GetType() == typeof(DataGridView))
                     {
-                        GetSetHeaderCell1((DataGridView)(object)sub1, FindName);
+                        GetSetHeaderCell1((DataGridView)sub1, FindName);
                     }
                     else if (sub1.GetType() == typeof(WELNORA.Controls.DataGridViewEx))
                     {
-                        GetSetHeaderCell((DataGridView)(object)sub1, FindName);
+                        GetSetHeaderCell((DataGridView)sub1, FindName);
                     }
                     else if (sub1.GetType().BaseType == typeof(UserControl))
                     {
@@ -149,7 +149,7 @@ namespace WELNORA.EtherCATDemo
                     }
                     else if (sub1.GetType().BaseType == typeof(GroupBase))
                     {
-                        GetSetGroupBaseControls((GroupBase)(object)sub1, FindName);
+                        GetSetGroupBaseControls((GroupBase)sub1, FindName);
                     }
                     else if (sub1.GetType().BaseType == typeof(ControlBase))
                     {
@@ -161,15 +161,15 @@ namespace WELNORA.EtherCATDemo
                     }
                     else if (sub1.GetType() == typeof(ComboBox))
                     {
-                        GetSetComboBoxItems((ComboBox)(object)sub1, FindName);
+                        GetSetComboBoxItems((ComboBox)sub1, FindName);
                     }
                     else if (sub1.GetType() == typeof(ComboBoxEx))
                     {
-                        GetSetComboBoxExItems((ComboBoxEx)(object)sub1, FindName);
+                        GetSetComboBoxExItems((ComboBoxEx)sub1, FindName);
                     }
                     else if (sub1.GetType() == typeof(MenuStrip))
                     {
-                        GetSetSubMenuStripItem((MenuStrip)(object)sub1, FindName);
+                        GetSetSubMenuStripItem((MenuStrip)sub1, FindName);
                     }
                     else if (sub1.GetType() == typeof(StatusStrip))
                     {
@@ -229,9 +229,9 @@ namespace WELNORA.EtherCATDemo
         static void GetSetGroupBaseControls(GroupBase groupBase, string name)
         {
             if (groupBase as WELNORA.Controls.StateGroup != null)
-                GetSetSubControls((groupBase as WELNORA.Controls.StateGroup).FlowLayout.Controls, name);
+                GetSetSubControls(groupBase.FlowLayout.Controls, name);
             if (groupBase as WELNORA.Controls.StateGroup2 != null)
-                GetSetSubControls((groupBase as WELNORA.Controls.StateGroup2).FlowLayout.Controls, name);
+                GetSetSubControls(groupBase.FlowLayout.Controls, name);
         }
 
         /// <summary>

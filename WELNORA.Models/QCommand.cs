@@ -71,10 +71,9 @@ namespace WELNORA.Models
 
         public QCommand Clone()
         {
-            var newObj = new QCommand();
             // MemberwiseClone shares the QParameter references. They are replaced with clones
             // below, so editing a copy's parameters leaves the original untouched.
-            newObj = (QCommand)this.MemberwiseClone();
+            var newObj = (QCommand)this.MemberwiseClone();
             newObj.Param1 = this.Param1.Clone();
             newObj.Param2 = this.Param2.Clone();
             return newObj;
